@@ -5,6 +5,174 @@ using UnityEngine.UI;
 
 public partial class MainScript : MonoBehaviour {
 
+	public GameObject MainMenuButtonsPanel_, settingsPanel, ingamePanel, endgamePanel, GoalPanelObj, AutPanelObj, everyplayPanel;
+	public GameObject everyplayOpenButtonMainMenu, everyplayOpenButtoninSetMenu, cam1_, cam2_, cam3_, soundSources_, _Top;
+	public GameObject fixturPanel, countrypickPanel, insuffPanel, insuffGoldinFormPanel, clickGoldPanel, dailyRewPanel, dailyRewPanelCanvas;
+	public GameObject youcantrestartPanel, needAmateurPanel, needSeniorPanel, tournamentSurePanel, firstRegisterScreenPanel;
+	public GameObject OnlinePanel, MuliplayerMenuPanel, MultiEndGamePanel, MultiRematchRequestPanel, ServerErrorOccurredObj, joinRoomPanelObj;
+	public GameObject startingMultiplayerMatchObj, leaderBoardFullPanel, areyousureexitPanelObj, netProblemDetectedPanel, networkErrorPanelObj, firstnetworkErrorPanelObj;
+	public GameObject fiksturStartbuttonMatch1, fiksturStartbuttonMatch2, fiksturbackButton, getRewardButton, getRewardText, champLabel, runnerupLabel, fixCupSprite;
+	public GameObject getRewardText_afterEndTournament, getRewardText_afterEndTournamentFirstLoss, getRewardText_afterEndTournamentSecLoss;
+	public GameObject backMenuButtonAfterWin, startSecondMatchAfterFirstWininTournament, getRewardAfterFirstLoseinTournament, getRewardAfterSecondWininTournament, getRewardAfterSecondLoseinTournament;
+	public GameObject afterrewCount1, afterrewCount2, afterrewCount3, rewAfterAfter1, rewAfterAfter2, rewAfterAfter3;
+	public GameObject endGameWinSprite1, endGameWinSprite2, endGameWinSprite3, endGameMultiWinSprite1, endGameMultiWinSprite2, endGameMultiWinSprite3;
+	public GameObject tournamentgoldSpriteWin, dailygoldSpriteWin, dailygoldSpriteWin2, dailygoldSpriteWin3;
+	// controlButtons: 10 control sets, by the convention above multiplayer_red_onebuttonIn; cflag_rows and inProgressTournament: 4.
+	public GameObject[] controlButtons, backButtons, redScoreStatusLabel, blueScoreStatusLabel, cflag_rows, inProgressTournament, dummiesForMPEnd;
+	// The flag sprite names, IOC codes; countrySelect and FixturStarting index them.
+	public string[] countriesIOC = { "ARG", "AUS", "BEL", "BRA", "CAN", "CHI", "CMR", "COL", "CRC", "CRO", "DEN", "ECU", "EGY", "ESP", "FRA", "GBR",
+		"GER", "GHA", "GRE", "ITA", "JPN", "KOR", "MEX", "NED", "NGR", "POL", "POR", "RUS", "SUI", "SWE", "TUR", "URU", "USA" };
+	public AnimationCurve easeCurveIn, easeCurveOut;
+	public powerUps_ u;
+	public int redTeamScore, blueTeamScore, goalThreshold = 5, totalGoalCount, totalBoundCount;
+	public float _timeScale = 1f;
+	public bool canGoal = true, canAutTrig = true, canClaimGold = true, escapeButtonStatusEnabled = true, escCanClickable = true;
+	public bool multiRematchSpamFlag = true, dailyRewardcanClosable = true, powerUps = true;
+	public bool _1player, _2players, _penaltymode, _cpuvscpumode, cpuMode, oneButtonMode, endlessMode, replayMode;
+	public bool gameEndFlag, macBittimi, stoppedFlag, goalWidgetEnable, canClickBack, quitFlag, sira_Red, redttacking, blueAttacking, everyPlayButtonOnRight;
+	public bool settingsOpenFlag, redCostimizeEnable, matchSettingsEnable, tournamentOpenFlag, inFixtureOpenFlag, inSelectCountryOpenFlag;
+	public bool insufficientGoldOpenFlag, insufficientGoldFormOpenFlag, inClickGoldOpenFlag, dailyRewardOpenFlag, youcantrestartFlag, tournamentSureQuitFlag;
+	public bool inNeedCompleteAmateur, inNeedCompleteSenior, firstRegistertoMultiplayer, leaderBoardFullFlag, multiRematchRequestFlag, multiplayerOpenFlag;
+	public bool connectionErrorOpenFlag, firstconnectionErrorOpenFlag, serverErrorOccurred, joinRoomFlag, areyousureexitPanel, inBigLeaderBoardFlag;
+	public bool netProblemDetectFlag, inMultiOppSearching;
+
+	void Start(){
+		StartCoroutine ("function");
+	}
+
+	/// <summary>
+	/// Deactivates a closed panel once its fade has played; real time, so it also runs in a pause.
+	/// </summary>
+	IEnumerator panelDeaktif(GameObject g){
+		yield return new WaitForSecondsRealtime (0.35f);
+		g.SetActive (false);
+	}
+
+	/// <summary>
+	/// The same for the main menu, but only after arrowActivatorTrig has hidden its arrows again,
+	/// since deactivating the menu stops its coroutines.
+	/// </summary>
+	IEnumerator panelDeaktif2(GameObject g){
+		yield return new WaitForSecondsRealtime (2.5f);
+		g.SetActive (false);
+	}
+
+	public void tournamentCheck(){
+		for (int i = 0; i < inProgressTournament.Length; i++) {
+			inProgressTournament [i].SetActive (false);
+		}
+		if (PlayerPrefs.GetInt ("is_in_tournament") == 1) {
+			inProgressTournament [0].SetActive (true);
+			inProgressTournament [PlayerPrefs.GetInt ("whichTournament")].SetActive (true);
+		}
+	}
+
+	public void resetAllVariablesForStart(){
+		redTeamScore = 0;
+		blueTeamScore = 0;
+		PlayerPrefs.SetInt ("redScorePref", 0);
+		PlayerPrefs.SetInt ("blueScorePref", 0);
+		for (int i = 0; i < redScoreStatusLabel.Length; i++) {
+			redScoreStatusLabel [i].GetComponent<UILabel> ().text = "0";
+		}
+		for (int i = 0; i < blueScoreStatusLabel.Length; i++) {
+			blueScoreStatusLabel [i].GetComponent<UILabel> ().text = "0";
+		}
+		totalGoalCount = 0;
+		totalBoundCount = 0;
+		gameEndFlag = false;
+		macBittimi = false;
+		stoppedFlag = false;
+		goalWidgetEnable = false;
+		canGoal = true;
+		canAutTrig = true;
+		Time.timeScale = _timeScale;
+	}
+
+	public void resetAllVariablesForQuit(){
+		resetAllVariablesForStart ();
+		_1player = false;
+		_2players = false;
+		_penaltymode = false;
+		_cpuvscpumode = false;
+		cpuMode = false;
+		GameObject.Find ("SoccerBall").GetComponent<powerUps_> ().stoppowerUpSpawn ();
+		GameObject.Find ("SoccerBall").GetComponent<powerUps_> ().deleteCurrentPowerUps ();
+		GameObject.Find ("PluginDeposu").GetComponent<Player_AI> ().resetVariables ();
+	}
+
+	IEnumerator requestVideoAds(){
+		yield return null;
+		GameObject.Find ("PluginDeposu").GetComponent<adsManager> ().requestIntAd ();
+	}
+
+	/// <summary>
+	/// The match settings panel's play button. The menu is faded out but stays active, since the
+	/// tournament result flows find MainMenuButtonsPanel by name when the match ends.
+	/// </summary>
+	public void startMatchFunction(){
+		PlayerPrefs.SetInt ("isMultiplayer_", 0);
+		gameObject.GetComponent<Customization> ().MatchSettingsPanelPanelOut ();
+		TweenAlpha.Begin (GameObject.Find ("MainMenuButtonsPanel"), 0.55f, 0f);
+		if (PlayerPrefs.GetInt ("sira_customizePanel") == 0 || PlayerPrefs.GetInt ("sira_customizePanel") == 1) {
+			_1player = true;
+			cpuMode = true;
+			GameObject.Find ("playerinfo_Red").GetComponent<UILabel> ().text = "CPU";
+			if (PlayerPrefs.GetString ("myUserNickName") != string.Empty) {
+				GameObject.Find ("playerinfo_Blue").GetComponent<UILabel> ().text = PlayerPrefs.GetString ("myUserNickName");
+			} else {
+				GameObject.Find ("playerinfo_Blue").GetComponent<UILabel> ().text = "YOU";
+			}
+			if (oneButtonMode) {
+				oneplayer_onebuttonIn ();
+			} else {
+				oneplayer_twobuttonsIn ();
+			}
+			GameObject.Find ("MainMenuButtonsPanel").GetComponent<MainMenuScript> ().arrowActivatorTrig (1);
+		} else if (PlayerPrefs.GetInt ("sira_customizePanel") == 2 || PlayerPrefs.GetInt ("sira_customizePanel") == 3) {
+			_2players = true;
+			GameObject.Find ("playerinfo_Red").GetComponent<UILabel> ().text = string.Empty;
+			GameObject.Find ("playerinfo_Blue").GetComponent<UILabel> ().text = string.Empty;
+			if (oneButtonMode) {
+				twoplayers_onebuttonIn ();
+			} else {
+				twoplayers_twobuttonsIn ();
+			}
+			GameObject.Find ("MainMenuButtonsPanel").GetComponent<MainMenuScript> ().arrowActivatorTrig (2);
+		}
+		if (PlayerPrefs.GetInt ("isThisTournamentMatch") == 1) {
+			if (PlayerPrefs.GetInt ("turnuvaReadymatch1Start") == 1) {
+				PlayerPrefs.SetInt ("tournamentMatchStatus", 1);
+			} else if (PlayerPrefs.GetInt ("turnuvaReadymatch2Start") == 1) {
+				PlayerPrefs.SetInt ("tournamentMatchStatus", 2);
+			}
+		}
+		backButtonInFunction ();
+		newRound ();
+	}
+
+	/// <summary>
+	/// A flag button of the country picker: the player's country, three other countries for the
+	/// bracket, then the bracket opens.
+	/// </summary>
+	public void countrySelect(int id){
+		PlayerPrefs.SetString ("currentCountry", countriesIOC [id]);
+		PlayerPrefs.SetInt ("currentCountry_id", id);
+		List<int> opp = new List<int> ();
+		while (opp.Count < 3) {
+			int r = Random.Range (0, countriesIOC.Length);
+			if (r != id && !opp.Contains (r)) {
+				opp.Add (r);
+			}
+		}
+		PlayerPrefs.SetInt ("oppCountry_id1", opp [0]);
+		PlayerPrefs.SetInt ("oppCountry_id2", opp [1]);
+		PlayerPrefs.SetInt ("oppCountry_id3", opp [2]);
+		PlayerPrefs.SetInt ("CountrySelected", 1);
+		chooseCountryClose ();
+		FixturStarting ();
+	}
+
 	IEnumerator startNumeratorFor1(){
 		yield return new WaitForSeconds (1f);
 		fiksturStartbuttonMatch1.SetActive (true);

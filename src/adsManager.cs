@@ -82,6 +82,8 @@ public class adsManager : MonoBehaviour
 
     public void requestIntAd()
     {
+        interstitial = new InterstitialAd(INTERSTITIAL_ID);
+        interstitial.LoadAd(new AdRequest.Builder().Build());
     }
 
     public void showIntAd()
