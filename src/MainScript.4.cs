@@ -253,12 +253,18 @@ public partial class MainScript : MonoBehaviour
 			GameObject.Find("MainMenuButtonsPanel").GetComponent<MainMenuScript>().closeTournamentModeScreen();
 			FixturStarting();
 			fiksturbackbuttonClose();
+			afterrewCount1.GetComponent<UILabel>().text = "20";
+			afterrewCount2.GetComponent<UILabel>().text = "150";
+			afterrewCount3.GetComponent<UILabel>().text = "100";
 		}
 		else if (PlayerPrefs.GetInt("whichTournament") == 2)
 		{
 			GameObject.Find("MainMenuButtonsPanel").GetComponent<MainMenuScript>().closeTournamentModeScreen();
 			FixturStarting();
 			fiksturbackbuttonClose();
+			afterrewCount1.GetComponent<UILabel>().text = "50";
+			afterrewCount2.GetComponent<UILabel>().text = "500";
+			afterrewCount3.GetComponent<UILabel>().text = "300";
 
 		}
 		else if (PlayerPrefs.GetInt("whichTournament") == 3)
@@ -266,6 +272,9 @@ public partial class MainScript : MonoBehaviour
 			GameObject.Find("MainMenuButtonsPanel").GetComponent<MainMenuScript>().closeTournamentModeScreen();
 			FixturStarting();
 			fiksturbackbuttonClose();
+			afterrewCount1.GetComponent<UILabel>().text = "100";
+			afterrewCount2.GetComponent<UILabel>().text = "1400";
+			afterrewCount3.GetComponent<UILabel>().text = "800";
 		}
 
 		if (PlayerPrefs.GetInt("isThisTournamentMatch") == 1)

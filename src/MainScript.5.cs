@@ -326,7 +326,7 @@ public partial class MainScript : MonoBehaviour {
 
 			}
 			else {
-				if(redTeamScore%7==0)
+				if(blueTeamScore%7==0)
 				{
 					StartCoroutine(gameAndAdsinComingEndless());
 				}

@@ -127,12 +127,11 @@ public class PlayerButtonControls : MonoBehaviour
         }
         else
         {
-            // With "isMultiplayer_" at 1 this handler holds the red players, yet its release below
-            // lets go of the blue players.
+            // With "isMultiplayer_" at 1 it holds the same blue players that its release lets go.
             if (PlayerPrefs.GetInt("isMultiplayer_") == 1 && m.canGoal == true && m.macBittimi == false)
             {
-                GameObject.Find("RedPlayer1").gameObject.GetComponent<PlayerController2>().KickHold();
-                GameObject.Find("RedPlayer2").gameObject.GetComponent<PlayerController2>().KickHold();
+                GameObject.Find("BluePlayer1").gameObject.GetComponent<PlayerController2>().KickHold();
+                GameObject.Find("BluePlayer2").gameObject.GetComponent<PlayerController2>().KickHold();
             }
         }
     }
