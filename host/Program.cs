@@ -26,7 +26,7 @@ public static class Program
         }
     }
 
-    /// <summary>Loads the scene with PlayerPrefs kept in the file given, and runs its first frame.</summary>
+    /// <summary>Loads the scene with PlayerPrefs kept in the file given, and runs its first half second.</summary>
     public static void Start(string prefsPath, string serverUrl)
     {
         EngineLoop.Clear();
@@ -35,7 +35,7 @@ public static class Program
         Time.timeScale = 1f;
         EngineLoop.sceneLoader = index => Scene.Build(serverUrl);
         Scene.Build(serverUrl);
-        EngineLoop.Frame();
+        EngineLoop.Wait(0.5f);
     }
 
     static GameObject Find(string name)

@@ -102,7 +102,7 @@ public static class Scene
         m._Top.AddComponent<BoxCollider>();
         m._Top.AddComponent<Renderer>();
         m._Top.AddComponent<ballStart>();
-        m._Top.AddComponent<powerUps_>();
+        m.u = m._Top.AddComponent<powerUps_>();
         Player("BluePlayer1", "bluePlayer", -7.36f);
         Player("BluePlayer2", "bluePlayer", -3f);
         Player("RedPlayer1", "redPlayer", 7.36f);

@@ -232,28 +232,17 @@ public class ApiClass_ : MonoBehaviour
     {
         bool redWon = m().redTeamScore > m().blueTeamScore;
         bool won = code == 0 && (PlayerPrefs.GetInt("currentSide") == 0 ? redWon : !redWon);
-        StartCoroutine("sendResult", won ? 1 : 0);
-    }
-
-    IEnumerator sendResult(int won)
-    {
-        WWW www = new WWW(serverUrl + "result?nick=" + nick() + "&opponent=" + WWW.EscapeURL(opponentName[selectedOpponentHomeArrayId]) + "&won=" + won);
-        yield return www;
-        JsonData data = answer(www);
-        if (data != null)
-        {
-            myCurrentlyScore = (int)data["score"];
-        }
+        StartCoroutine("score", "result?nick=" + nick() + "&opponent=" + WWW.EscapeURL(opponentName[selectedOpponentHomeArrayId]) + "&won=" + (won ? 1 : 0));
     }
 
     public void updateLastInfoStatus()
     {
-        StartCoroutine("record");
+        StartCoroutine("score", "record?nick=" + nick());
     }
 
-    IEnumerator record()
+    IEnumerator score(string call)
     {
-        WWW www = new WWW(serverUrl + "record?nick=" + nick());
+        WWW www = new WWW(serverUrl + call);
         yield return www;
         JsonData data = answer(www);
         if (data != null)
