@@ -61,9 +61,12 @@ public class SettingsTests : GameTest
     public void EscapeOnTheMenuCountsDownAndASecondEscapeQuits()
     {
         Start();
-        Do("key Escape", "wait 0.2");
+        Do("key Escape", "wait 1", "click MainObj quitBackFunction", "wait 6");
+        Assert.False(Main.quitFlag);
+        Assert.DoesNotContain("App quit", Do("key Escape", "wait 0.2"));
         Assert.Contains("quitPanel", Panels(Show()));
         Assert.Contains("quittimercounter=3", Show());
+        Assert.False(EngineLoop.quitRequested);
         Do("wait 1.5");
         Assert.Contains("quittimercounter=2", Show());
         string quit = Do("key Escape");
