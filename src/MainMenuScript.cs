@@ -64,8 +64,6 @@ public class MainMenuScript : MonoBehaviour
         {
             PlayerPrefs.SetString("dailyRewardDate", DateTime.Now.ToString("yyyy-MM-dd"));
             dailyClaimButton.SetActive(false);
-            // The panel closes itself when the gold animation ends; Escape waits for it.
-            GameObject.Find("MainObj").GetComponent<MainScript>().dailyRewardcanClosable = false;
             GameObject.Find("MainObj").GetComponent<MainScript>().StartCoroutine("gainGoldAnimDailyRew", dailyRewardAmount);
         }
     }
@@ -73,7 +71,6 @@ public class MainMenuScript : MonoBehaviour
     public void closeDailyFull()
     {
         GameObject.Find("MainObj").GetComponent<MainScript>().dailyRewPanelClose();
-        GameObject.Find("MainObj").GetComponent<MainScript>().dailyRewardcanClosable = true;
     }
 
     public void arrowActivatorTrig(int players)
