@@ -244,6 +244,7 @@ public static class Scene
         m.AutPanelObj = Panel("AutPanel");
         Sprite(m.AutPanelObj, "autSprite");
         m.everyplayPanel = Panel("EveryplayPanel");
+        m.everyplayPanel.GetComponent<UIWidget>().alpha = 1f;
         Sprite(m.everyplayPanel, "replayButton", "replay", 1200f, -250f);
         m.endgamePanel = Panel("EndGamePanel");
         Sprite(m.endgamePanel, "BlueWins", "blueWins", 0f, 700f);

@@ -145,7 +145,8 @@ public class ApiClass_ : MonoBehaviour
     }
 
     /// <summary>
-    /// Takes the room's fee and starts the match, against a new opponent or the last one.
+    /// Starts a match in the room, against a new opponent or the last one; the fee is taken when
+    /// the match starts.
     /// </summary>
     void joinRoom(string room, int fee, bool sameOpponent)
     {
@@ -154,30 +155,19 @@ public class ApiClass_ : MonoBehaviour
             m().inGoldPanelOpen();
             return;
         }
-        PlayerPrefs.SetInt("currentGold_", PlayerPrefs.GetInt("currentGold_") - fee);
-        for (int i = 0; i < m().GetComponent<Customization>().goldBarLabels.Length; i++)
-        {
-            m().GetComponent<Customization>().goldBarLabels[i].GetComponent<UILabel>().text = PlayerPrefs.GetInt("currentGold_").ToString();
-        }
+        StopCoroutine("fakeRematchRequest");
         PlayerPrefs.SetString("lastJoinedRoomId", room);
         if (m().joinRoomFlag)
         {
             m().openRoomsButtonOutMulti();
         }
         m().openStartMatchButtonIn();
-        if (sameOpponent)
-        {
-            StartCoroutine("startMultiplayerMatch");
-        }
-        else
-        {
-            StartCoroutine("findOpponent", room);
-        }
+        StartCoroutine(sameOpponent ? "startMultiplayerMatch" : "findOpponent", fee);
     }
 
-    IEnumerator findOpponent(string room)
+    IEnumerator findOpponent(int fee)
     {
-        WWW www = new WWW(serverUrl + "opponent?nick=" + nick() + "&room=" + room);
+        WWW www = new WWW(serverUrl + "opponent?nick=" + nick() + "&room=" + PlayerPrefs.GetString("lastJoinedRoomId"));
         yield return www;
         JsonData data = answer(www);
         if (data == null)
@@ -194,16 +184,21 @@ public class ApiClass_ : MonoBehaviour
         }
         selectedOpponentHomeArrayId = (int)data["selected"];
         PlayerPrefs.SetInt("currentSide", (int)data["side"]);
-        yield return StartCoroutine("startMultiplayerMatch");
+        StartCoroutine("startMultiplayerMatch", fee);
     }
 
     /// <summary>
     /// The local player is red on side 0 and blue on side 1; the CPU plays the opponent's side.
     /// </summary>
-    IEnumerator startMultiplayerMatch()
+    IEnumerator startMultiplayerMatch(int fee)
     {
         yield return new WaitForSeconds(searchingTime);
         m().openStartMatchButtonOut();
+        PlayerPrefs.SetInt("currentGold_", PlayerPrefs.GetInt("currentGold_") - fee);
+        for (int i = 0; i < m().GetComponent<Customization>().goldBarLabels.Length; i++)
+        {
+            m().GetComponent<Customization>().goldBarLabels[i].GetComponent<UILabel>().text = PlayerPrefs.GetInt("currentGold_").ToString();
+        }
         PlayerPrefs.SetInt("isMultiplayer_", 1);
         m()._1player = true;
         m().cpuMode = true;
@@ -212,6 +207,8 @@ public class ApiClass_ : MonoBehaviour
         string opponent = opponentName[selectedOpponentHomeArrayId];
         GameObject.Find("playerinfo_Red").GetComponent<UILabel>().text = PlayerPrefs.GetInt("currentSide") == 0 ? me : opponent;
         GameObject.Find("playerinfo_Blue").GetComponent<UILabel>().text = PlayerPrefs.GetInt("currentSide") == 0 ? opponent : me;
+        TweenAlpha.Begin(GameObject.Find("playerinfo_Blue"), 0.2f, 1f);
+        TweenAlpha.Begin(GameObject.Find("playerinfo_Red"), 0.2f, 1f);
         if (PlayerPrefs.GetInt("currentSide") == 0)
         {
             if (m().oneButtonMode) m().multiplayer_red_onebuttonIn(); else m().multiplayer_red_twobuttonsIn();
@@ -248,6 +245,10 @@ public class ApiClass_ : MonoBehaviour
         if (data != null)
         {
             myCurrentlyScore = (int)data["score"];
+            if (data.ContainsKey("opponentScore"))
+            {
+                opponentScores[selectedOpponentHomeArrayId] = (int)data["opponentScore"];
+            }
         }
     }
 
@@ -273,17 +274,7 @@ public class ApiClass_ : MonoBehaviour
     public void acceptRematch()
     {
         m().RematchRequestMenuOut();
-        if (PlayerPrefs.GetString("lastJoinedRoomId") == "1")
-        {
-            joinRoom("1", 100, true);
-        }
-        else if (PlayerPrefs.GetString("lastJoinedRoomId") == "2")
-        {
-            joinRoom("2", 300, true);
-        }
-        else if (PlayerPrefs.GetString("lastJoinedRoomId") == "3")
-        {
-            joinRoom("3", 1000, true);
-        }
+        string room = PlayerPrefs.GetString("lastJoinedRoomId");
+        joinRoom(room, room == "1" ? 100 : room == "2" ? 300 : 1000, true);
     }
 }

@@ -96,6 +96,8 @@ public partial class MainScript : MonoBehaviour {
 		_penaltymode = false;
 		_cpuvscpumode = false;
 		cpuMode = false;
+		redttacking = false;
+		blueAttacking = false;
 		GameObject.Find ("SoccerBall").GetComponent<powerUps_> ().stoppowerUpSpawn ();
 		GameObject.Find ("SoccerBall").GetComponent<powerUps_> ().deleteCurrentPowerUps ();
 		GameObject.Find ("PluginDeposu").GetComponent<Player_AI> ().resetVariables ();
@@ -147,6 +149,9 @@ public partial class MainScript : MonoBehaviour {
 				PlayerPrefs.SetInt ("tournamentMatchStatus", 2);
 			}
 		}
+		// The names were faded out if the last match was left from the pause.
+		TweenAlpha.Begin (GameObject.Find ("playerinfo_Blue"), 0.2f, 1f);
+		TweenAlpha.Begin (GameObject.Find ("playerinfo_Red"), 0.2f, 1f);
 		backButtonInFunction ();
 		newRound ();
 	}

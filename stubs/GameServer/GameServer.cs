@@ -92,7 +92,7 @@ public class GameServer
                 int change = q["won"] == "1" ? 25 : -25;
                 me.score += change;
                 opponent.score -= change;
-                return new { status = "1", score = me.score };
+                return new { status = "1", score = me.score, opponentScore = opponent.score };
         }
         return null;
     }
