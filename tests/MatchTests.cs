@@ -145,6 +145,7 @@ public class MatchTests : GameTest
         Assert.DoesNotContain("BlueWins", s);
 
         s = Do("key Escape", "wait 0.5", "click MainObj returnMenuinGame", "wait 1", "show");
+        Assert.Contains(Ad, s);
         Assert.Equal("panels: MainMenuButtonsPanel", Panels(s));
         Assert.Contains("time scale 1,", s);
         Assert.False(Main._1player || Main.cpuMode);
