@@ -21,8 +21,6 @@ namespace UnityEngine
             if (o is GameObject go) { go.destroyed = true; GameObject.all.Remove(go); go.StopAll(); }
             else if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
         }
-
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
@@ -108,7 +106,7 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
     }
 
@@ -161,7 +159,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs to the next yield; a yielded IEnumerator runs nested, as in Unity.</summary>
-        internal void Advance(MonoBehaviour owner)
+        internal void Advance()
         {
             try
             {
@@ -212,13 +210,13 @@ namespace UnityEngine
         {
             if (!gameObject.activeInHierarchy)
             {
-                Debug.Log("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                Debug.Log("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
             Coroutine c = new Coroutine { methodName = methodName };
             c.stack.Push(routine);
             coroutines.Add(c);
-            c.Advance(this);
+            c.Advance();
             if (c.done) coroutines.Remove(c);
             return c;
         }
@@ -243,7 +241,7 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.ToList())
             {
                 if (c.done || !c.Ready(endOfFrame)) continue;
-                c.Advance(this);
+                c.Advance();
                 if (c.done) coroutines.Remove(c);
             }
         }
@@ -258,7 +256,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
@@ -308,7 +305,7 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape, Y, KeypadPlus, Space, Return }
+    public enum KeyCode { None, Escape, Y, KeypadPlus }
 
     public static class Input
     {
@@ -333,7 +330,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
 
     public static class Application
     {
@@ -377,7 +374,6 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void SetInt(string key, int value) { Values[key] = value; Save(); }
         public static void SetString(string key, string value) { Values[key] = value; Save(); }
         public static void DeleteAll() { Values.Clear(); Save(); }
@@ -400,8 +396,6 @@ namespace UnityEngine
     public class Collision
     {
         public GameObject gameObject;
-        public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
-        public Transform transform { get { return gameObject.transform; } }
     }
 
     /// <summary>Keeps the values that scripts give it; the physics is not simulated.</summary>
@@ -452,7 +446,7 @@ namespace UnityEngine
     }
 
     /// <summary>A real HTTP GET, finished when the constructor returns.</summary>
-    public class WWW : IDisposable
+    public class WWW
     {
         static readonly System.Net.Http.HttpClient client = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(5) };
         public readonly string url;
@@ -476,7 +470,6 @@ namespace UnityEngine
         }
 
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-        public void Dispose() { }
     }
 
     /// <summary>The Android bridge: nothing to call here, so a static call is printed.</summary>
