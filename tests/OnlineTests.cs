@@ -17,12 +17,13 @@ using Xunit;
 public class OnlineTests : GameTest, IDisposable
 {
     static readonly Dictionary<string, int> seeded = new Dictionary<string, int> { ["Mehmet"] = 1250, ["Ayse"] = 1175, ["Kerem"] = 1000, ["Zeynep"] = 925, ["Emre"] = 875 };
-    readonly GameServer server;
+    static readonly string seed = Path.Combine(AppContext.BaseDirectory, "players.json");
+    readonly int port = FreePort();
+    GameServer server;
 
     public OnlineTests()
     {
-        int port = FreePort();
-        server = GameServer.Start(port, Path.Combine(AppContext.BaseDirectory, "players.json"));
+        server = GameServer.Start(port, seed);
         serverUrl = "http://127.0.0.1:" + port + "/";
     }
 
@@ -83,6 +84,31 @@ public class OnlineTests : GameTest, IDisposable
         Assert.DoesNotContain("FirstRegisterPanel", Open(Show()));
         Assert.Equal("Ali", PlayerPrefs.GetString("myUserNickName"));
         Assert.Equal(1000, Score("Ali"));
+    }
+
+    [Fact]
+    public void TheServerKeepsRegisteredPlayersAndResultsInItsFileAcrossRestarts()
+    {
+        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        server.Stop();
+        server = GameServer.Start(port, seed, file);
+        Start();
+        Do("type nicknameInput Ali", "click \"Online Root\" registerNickName", "wait 0.5");
+        server.Stop();
+        server = GameServer.Start(port, seed, file);
+
+        Start(("currentGold_", 100));
+        Do("click MainObj MuliplayerMenuIn", "click MainObj openRoomsButtonIn", "wait 0.5", "click \"Online Root\" mpRoom_1");
+        string show = Do("wait 2.5", "show");
+        Assert.Equal("Ali", Label(show, Side0 ? "playerinfo_Red" : "playerinfo_Blue"));
+        string opponent = Opponent(show);
+        Do("key Escape", "wait 0.5", "click MainObj quitInMultiplayerGame", "wait 1");
+        server.Stop();
+        server = GameServer.Start(port, seed, file);
+        Assert.Equal(975, Score("Ali"));
+        Assert.Equal(seeded[opponent] + 25, Score(opponent));
+        Assert.Equal(1000, JsonDocument.Parse(File.ReadAllText(seed)).RootElement[2].GetProperty("score").GetInt32());
+        File.Delete(file);
     }
 
     [Fact]

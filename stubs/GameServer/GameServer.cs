@@ -1,7 +1,7 @@
 // Stand-in for the game's online server (not rebuilt): a small HTTP program on 127.0.0.1 that keeps
-// players and their scores in memory, seeded from players.json, and answers the calls of ApiClass_
-// with JSON: check, register, record, online, leaderboard, opponent and result.
-// Start: dotnet run --project stubs/GameServer -- PORT
+// players and their scores, seeded from players.json or kept in FILE, and answers the calls of
+// ApiClass_ with JSON: check, register, record, online, leaderboard, opponent and result.
+// Start: dotnet run --project stubs/GameServer -- PORT [FILE]
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -23,18 +23,22 @@ public class GameServer
     readonly Dictionary<string, Player> players = new Dictionary<string, Player>();
     readonly HttpListener listener = new HttpListener();
     readonly Random random = new Random();
+    string playersFile;
 
     public static void Main(string[] args)
     {
         int port = args.Length > 0 ? int.Parse(args[0]) : 5080;
-        Start(port, Path.Combine(AppContext.BaseDirectory, "players.json"));
+        Start(port, Path.Combine(AppContext.BaseDirectory, "players.json"), args.Length > 1 ? args[1] : null);
         Console.WriteLine("game server on http://127.0.0.1:" + port + "/");
         System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
     }
 
-    public static GameServer Start(int port, string dataFile)
+    /// <summary>Starts from playersFile when it exists, else from the seed dataFile; registers and
+    /// results are written back to playersFile.</summary>
+    public static GameServer Start(int port, string dataFile, string playersFile = null)
     {
-        GameServer s = new GameServer();
+        GameServer s = new GameServer { playersFile = playersFile };
+        if (playersFile != null && File.Exists(playersFile)) dataFile = playersFile;
         foreach (JsonElement p in JsonDocument.Parse(File.ReadAllText(dataFile)).RootElement.EnumerateArray())
         {
             string nick = p.GetProperty("nick").GetString();
@@ -47,6 +51,11 @@ public class GameServer
     }
 
     public void Stop() { listener.Close(); }
+
+    void Save()
+    {
+        if (playersFile != null) File.WriteAllText(playersFile, JsonSerializer.Serialize(players.Values.Select(p => new { nick = p.nick, score = p.score, minutesAgo = (int)(DateTime.UtcNow - p.lastSeen).TotalMinutes })));
+    }
 
     void Serve(IAsyncResult ar)
     {
@@ -76,6 +85,7 @@ public class GameServer
             case "register":
                 if (nick == string.Empty || me != null) return new { status = "0", error = "nickname taken" };
                 players[nick] = me = new Player { nick = nick, score = 1000, lastSeen = DateTime.UtcNow };
+                Save();
                 return new { status = "1", nick = nick, score = me.score };
             case "record":
                 return me == null ? new { status = "0", error = "no such player" } : (object)new { status = "1", nick = nick, score = me.score };
@@ -92,6 +102,7 @@ public class GameServer
                 int change = q["won"] == "1" ? 25 : -25;
                 me.score += change;
                 opponent.score -= change;
+                Save();
                 return new { status = "1", score = me.score, opponentScore = opponent.score };
         }
         return null;
