@@ -90,6 +90,7 @@ public class OnlineTests : GameTest, IDisposable
     public void TheServerKeepsRegisteredPlayersAndResultsInItsFileAcrossRestarts()
     {
         string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        string seedText = File.ReadAllText(seed);
         server.Stop();
         server = GameServer.Start(port, seed, file);
         Start();
@@ -107,7 +108,7 @@ public class OnlineTests : GameTest, IDisposable
         server = GameServer.Start(port, seed, file);
         Assert.Equal(975, Score("Ali"));
         Assert.Equal(seeded[opponent] + 25, Score(opponent));
-        Assert.Equal(1000, JsonDocument.Parse(File.ReadAllText(seed)).RootElement[2].GetProperty("score").GetInt32());
+        Assert.Equal(seedText, File.ReadAllText(seed));
         File.Delete(file);
     }
 
