@@ -85,8 +85,8 @@ public partial class MainScript : MonoBehaviour
         CheckCam();
         yield return new WaitForSeconds(0.1f);
         tournamentCheck();
-        // A missing key reads as 0, so on the very first run two-button controls default on and
-        // replays off. The flag is set afterwards so these defaults are written only once.
+        // On the very first run one-button controls (twoButtonsToggleStatus 1) and replays off are
+        // the defaults. The flag is set afterwards so these defaults are written only once.
         if (PlayerPrefs.GetInt("firstStartStatus") == 0)
         {
             PlayerPrefs.SetInt("twoButtonsToggleStatus", 1);
@@ -95,8 +95,8 @@ public partial class MainScript : MonoBehaviour
         }
 
         // For the music, effects, replays and two-buttons toggles, an "off" state hides the sprite
-        // with alpha 0 and grows its scale by one on each axis; for music and effects 0 means on,
-        // for replays and two-buttons 1 means on.
+        // with alpha 0 and grows its scale by one on each axis; for music, effects and two-buttons
+        // 0 means on, for replays 1 means on.
         if (PlayerPrefs.GetInt("musicToggleStatus") == 0)
         {
             GameObject.Find("musicSource").gameObject.GetComponent<AudioSource>().enabled = true;
