@@ -123,7 +123,8 @@ public partial class MainScript : MonoBehaviour
     }
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.KeypadPlus))
+        // The keypad plus reset of every saved value is the developer's, in the editor alone.
+        if (Application.isEditor && Input.GetKeyDown(KeyCode.KeypadPlus))
         {
 
             PlayerPrefs.DeleteAll();

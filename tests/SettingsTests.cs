@@ -30,7 +30,7 @@ public class SettingsTests : GameTest
         Do("click MainObj settingsMenuIn", "wait 0.5");
         Assert.Contains("SettingsPanel", Panels(Show()));
         Do("click MainObj musicToggleFunction", "click MainObj effectToggleFunction", "click MainObj replaysToggleFunction",
-            "click MainObj twoButtonsToggleFunction", "click MainObj endlessToggleFunction", "key Escape", "wait 0.5");
+            "click MainObj twoButtonsToggleFunction", "click MainObj endlessToggleFunction", "key KeypadPlus", "key Escape", "wait 0.5");
         Assert.DoesNotContain("SettingsPanel", Panels(Show()));
 
         Start();

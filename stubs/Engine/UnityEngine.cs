@@ -344,6 +344,8 @@ namespace UnityEngine
                 return RuntimePlatform.LinuxPlayer;
             }
         }
+        // The host is a player, never the editor.
+        public static bool isEditor { get { return false; } }
         public static void Quit() { quitRequested = true; }
     }
 
