@@ -967,6 +967,8 @@ public partial class MainScript : MonoBehaviour
         // instead.
         if (PlayerPrefs.GetInt("isThisTournamentMatch") == 0)
         {
+            // A rematch's deactivation of the menu may still be waiting.
+            StopCoroutine("panelDeaktif2");
             MainMenuButtonsPanel_.SetActive(true);
             StartCoroutine("panelDeaktif", ingamePanel);
             GameObject.Find("PluginDeposu").gameObject.GetComponent<adsManager>().showIntAd();

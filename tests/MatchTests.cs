@@ -144,7 +144,9 @@ public class MatchTests : GameTest
         Assert.DoesNotContain("EndGamePanel", Panels(s));
         Assert.DoesNotContain("BlueWins", s);
 
-        s = Do("key Escape", "wait 0.5", "click MainObj returnMenuinGame", "wait 1", "show");
+        // The menu is left active when the player goes back to it soon after an in-game rematch.
+        s = Do("key Escape", "wait 0.5", "click MainObj rematchButtonFunction_InGame", "wait 1",
+            "key Escape", "wait 0.5", "click MainObj returnMenuinGame", "wait 2", "show");
         Assert.Contains(Ad, s);
         Assert.Equal("panels: MainMenuButtonsPanel", Panels(s));
         Assert.Contains("time scale 1,", s);
