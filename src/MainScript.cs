@@ -114,6 +114,8 @@ public partial class MainScript : MonoBehaviour {
 	/// </summary>
 	public void startMatchFunction(){
 		PlayerPrefs.SetInt ("isMultiplayer_", 0);
+		// The endless setting is for quick matches; a tournament match ends at 5 goals.
+		endlessMode = PlayerPrefs.GetInt ("endlessToggleStatus") == 1 && PlayerPrefs.GetInt ("isThisTournamentMatch") == 0;
 		gameObject.GetComponent<Customization> ().MatchSettingsPanelPanelOut ();
 		TweenAlpha.Begin (GameObject.Find ("MainMenuButtonsPanel"), 0.55f, 0f);
 		if (PlayerPrefs.GetInt ("sira_customizePanel") == 0 || PlayerPrefs.GetInt ("sira_customizePanel") == 1) {

@@ -110,7 +110,7 @@ public class MenuTests : GameTest
     [Fact]
     public void AFirstMatchLossOffersTheConsolationAndItsClaimPaysIt()
     {
-        Fresh(("currentGold_", 100));
+        Fresh(("currentGold_", 100), ("endlessToggleStatus", 1)); // a tournament match ends at 5 all the same
         EnterTier1AndPick();
         Kickoff("MainObj fiksturstartmatch1");
         FiveGoals("BlueKale");

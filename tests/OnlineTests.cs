@@ -58,9 +58,9 @@ public class OnlineTests : GameTest, IDisposable
     static string Opponent(string show) { return Label(show, Side0 ? "playerinfo_Blue" : "playerinfo_Red"); }
 
     /// <summary>Starts as Kerem with the gold given and picks room 1 from the room list.</summary>
-    void Join(int gold)
+    void Join(int gold, int endlessToggleStatus = 0)
     {
-        Start(("myUserNickName", "Kerem"), ("currentGold_", gold));
+        Start(("myUserNickName", "Kerem"), ("currentGold_", gold), ("endlessToggleStatus", endlessToggleStatus));
         Do("click MainObj MuliplayerMenuIn", "click MainObj openRoomsButtonIn", "wait 0.5", "click \"Online Root\" mpRoom_1");
     }
 
@@ -159,7 +159,7 @@ public class OnlineTests : GameTest, IDisposable
     [Fact]
     public void AWonMatchShowsVictoryPaysTheRoomAndTheNextMatchStartsFromTheEndScreen()
     {
-        Join(100);
+        Join(100, 1); // endless is for quick matches: an online one still ends at 5
         string opponent = Opponent(Do("wait 2.5", "show"));
         Goals(true);
         string show = Do("wait 3", "show");
