@@ -200,7 +200,8 @@ public class ApiClass_ : MonoBehaviour
             m().GetComponent<Customization>().goldBarLabels[i].GetComponent<UILabel>().text = PlayerPrefs.GetInt("currentGold_").ToString();
         }
         PlayerPrefs.SetInt("isMultiplayer_", 1);
-        m().endlessMode = false; // an online match ends at 5 goals whatever the endless setting
+        // The endless setting is for quick matches; an online match ends at 5 goals.
+        m().endlessMode = false;
         m()._1player = true;
         m().cpuMode = true;
         m().multiRematchSpamFlag = true;
