@@ -79,7 +79,7 @@ public partial class MainScript : MonoBehaviour
     /// Restores saved settings at startup. CheckCam runs before the 0.1 second wait so the right
     /// view is shown from the first frames.
     /// </summary>
-    IEnumerator function()
+    IEnumerator restoreSettings()
     {
        
         CheckCam();

@@ -37,7 +37,7 @@ public partial class MainScript : MonoBehaviour {
 	public bool netProblemDetectFlag, inMultiOppSearching;
 
 	void Start(){
-		StartCoroutine ("function");
+		StartCoroutine ("restoreSettings");
 	}
 
 	/// <summary>
