@@ -192,8 +192,6 @@ public class MatchTests : GameTest
         Assert.Contains("replayButton=replay", during);
     }
 
-    // Faults in the rules the jobs above rest on.
-
     [Fact]
     public void TheNextMatchAfterLeavingFromThePauseShowsTheNames()
     {
