@@ -534,7 +534,7 @@ public partial class MainScript : MonoBehaviour {
 	}
 	/// <summary>
 	/// The buttons are hidden at once while the panel fades; panelDeaktif is started with the
-	/// panel, apparently to deactivate it after the 0.3 second fade.
+	/// panel and deactivates it after the 0.3 second fade.
 	/// </summary>
 	public void FixturClose(){
 		getRewardButton.SetActive (false);
