@@ -276,8 +276,7 @@ public partial class MainScript : MonoBehaviour {
 		PlayerPrefs.SetInt ("turnuvaReadymatch2Start", 0);
 		// Picks which lower-half flag, row 2 or row 3, is shown as winner of the other semi-final;
 		// it is stored so every later redraw of the bracket shows the same opponent.
-		int a = Random.Range (0, 2);
-		PlayerPrefs.SetInt ("sagAltKazanan",a);
+		PlayerPrefs.SetInt ("sagAltKazanan", Random.Range (0, 2));
 		FixturClose ();
 		GameObject.Find ("MainMenuButtonsPanel").GetComponent<MainMenuScript> ().onePlayerStart ();
 	}
